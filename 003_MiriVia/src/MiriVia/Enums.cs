@@ -28,6 +28,7 @@ namespace MiriVia
 	public enum GlobalMode
 	{
 		Play,
+		Entity = Play,
 		Editor,
 	}
 
@@ -155,16 +156,16 @@ namespace PBInterface
     /// an old one.
     /// </summary>
     [ProtoContract(Name = @"type_layer")]
-    public enum type_layer
+    public enum LayerType
     {
         [global::ProtoBuf.ProtoEnum(Name = @"NORMAL", Value = 1)]
-        NORMAL = 1,
+        TILE = 1,
 
         [global::ProtoBuf.ProtoEnum(Name = @"COLLISIONS", Value = 2)]
         COLLISIONS = 2,
 
         [global::ProtoBuf.ProtoEnum(Name = @"OBJECTS", Value = 3)]
-        OBJECTS = 3,
+        ENTITY = 3,
     }
 
 	[ProtoContract(Name=@"type_entity")]

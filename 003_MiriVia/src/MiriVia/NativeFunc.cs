@@ -19,6 +19,14 @@ namespace MiriVia
 			wtrue
 		};
 		/// <summary>
+		/// Mouse button passed as button_id to editor_click and editor_endclick.
+		/// </summary>
+		public enum WED_MouseButton
+		{
+			WB_LEFT,
+			WB_RGIHT
+		};
+		/// <summary>
 		/// Collision codes stored per tile in the collision array; the numbers are shared with the
 		/// engine, so they must not be renumbered, and the gaps at 3 and 4 are part of that
 		/// contract.

@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PBInterface;
+using ProtoBuf;
+
+namespace MiriVia
+{
+    public partial class MainForm : Form
+    {
+        Level _level;
+
+        /// <summary>
+        /// level_path names a Level written by protobuf-net; null opens a new level.
+        /// </summary>
+        public MainForm(string level_path)
+        {
+            InitializeComponent();
+
+            if (level_path != null)
+            {
+                using (FileStream fs = File.OpenRead(level_path))
+                    _level = Serializer.Deserialize<Level>(fs);
+            }
+            else
+            {
+                _level = NewLevel();
+            }
+        }
+
+        /// <summary>
+        /// Un niveau avec une petite carte : un calque de tiles, un calque de collisions et un calque
+        /// d'objets.
+        /// </summary>
+        static Level NewLevel()
+        {
+            Map oMap = new Map() { map_id = "carte1", col_count = 20, row_count = 15, tileset_id = "" };
+            oMap.editor_player_pos = new Wvector() { X = 0, Y = 0 };
+            oMap.editor_pos = new Wvector() { X = 0, Y = 0 };
+            oMap.collisions_array.AddRange(new int[oMap.col_count * oMap.row_count]);
+
+            Layer oTiles = new Layer() { layer_id = "calque1", type = (int)LayerType.TILE, order = 0, editor_order = 0, visible = true, opacity = 1.0f, parallax_x = 1.0f, parallax_y = 1.0f };
+            oTiles.tile_array.AddRange(Enumerable.Repeat(-1, oMap.col_count * oMap.row_count));
+            oMap.layer_array.Add(oTiles);
+            oMap.layer_array.Add(new Layer() { layer_id = "collisions", type = (int)LayerType.COLLISIONS, order = 1, editor_order = 1, visible = true });
+            oMap.layer_array.Add(new Layer() { layer_id = "objets", type = (int)LayerType.ENTITY, order = 2, editor_order = 2, visible = true });
+
+            Level oLevel = new Level() { level_id = "niveau1", tile_size = Properties.Settings.Default.TILE_SIZE };
+            oLevel.map_array.Add(oMap);
+            return oLevel;
+        }
+
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            Map oMap = _level.map_array[0];
+            oglPanel.StartEngine(oMap.editor_player_pos.X, oMap.editor_player_pos.Y, oMap.editor_pos.X, oMap.editor_pos.Y);
+            oglPanel.CreateTilemap(oMap);
+            oglPanel.CurrentMap = oMap;
+            oglPanel.CurrentLayer = oMap.layer_array.Find(p => p.type == (int)LayerType.TILE);
+            oglPanel.ref_history = new StackHistory();
+        }
+
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            oglPanel.StopOgl();
+        }
+    }
+}
