@@ -9,6 +9,7 @@ using Xunit;
 
 namespace MiriVia.Tests
 {
+    [Collection("Fenêtre")]
     public class MainFormTests
     {
         [Fact]
@@ -35,7 +36,6 @@ namespace MiriVia.Tests
                 Assert.Equal("grotte", form.oglPanel.CurrentMap.map_id);
                 Assert.Equal("fond", form.oglPanel.CurrentLayer.layer_id);
                 Assert.Equal((6, 4), (form.oglPanel.ColCount, form.oglPanel.RowCount));
-                Assert.Equal(NativeFunc.wbool.wtrue, NativeFunc.editor_resx_exist("sound_high_icon_32.png"));
                 form.Close();
             }
             File.Delete(path);

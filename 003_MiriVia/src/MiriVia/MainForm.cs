@@ -17,6 +17,7 @@ namespace MiriVia
         public MainForm(string level_path)
         {
             InitializeComponent();
+            treeCalques.TreeViewNodeSorter = new CalqueComparer();
 
             if (level_path != null)
             {
@@ -59,6 +60,48 @@ namespace MiriVia
             oglPanel.CurrentMap = oMap;
             oglPanel.CurrentLayer = oMap.layer_array.Find(p => p.type == (int)LayerType.TILE);
             oglPanel.ref_history = new StackHistory();
+
+            foreach (Layer oLayer in oMap.layer_array)
+                treeCalques.Nodes.Add(new TreeNode(oLayer.layer_id) { Tag = oLayer, Checked = oLayer.visible });
+            treeCalques.SelectedNode = treeCalques.Nodes.Cast<TreeNode>().FirstOrDefault(p => p.Tag == oglPanel.CurrentLayer);
+            cmbOutil.SelectedIndex = 0;
+            cmbMode.SelectedIndex = 0;
+        }
+
+        private void treeCalques_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            oglPanel.ChangeLayerVisibility(e.Node.Checked ? NativeFunc.wbool.wtrue : NativeFunc.wbool.wfalse, (Layer)e.Node.Tag);
+        }
+
+        private void treeCalques_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            oglPanel.CurrentLayer = (Layer)e.Node.Tag;
+        }
+
+        private void cmbOutil_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            oglPanel.ToolSelected = cmbOutil.SelectedIndex == 0 ? Tools.Pencil : Tools.FloodFill;
+        }
+
+        private void cmbMode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            OglPanel.current_mode = cmbMode.SelectedIndex == 0 ? GlobalMode.Editor : GlobalMode.Play;
+            NativeFunc.editor_change_mode(OglPanel.current_mode == GlobalMode.Play ? NativeFunc.wbool.wtrue : NativeFunc.wbool.wfalse);
+        }
+
+        private void oglPanel_OnSelectedTileChanged()
+        {
+            lblTile.Text = "Tile : " + oglPanel.TileSelected[0];
+        }
+
+        private void oglPanel_OnPositionTileChanged(int newPos)
+        {
+            lblPosition.Text = "Position : " + newPos;
+        }
+
+        private void oglPanel_OnSelectedItemChanged(string id, NativeFunc.GAME_TYPE? type)
+        {
+            lblObjet.Text = type == null ? "Objet : aucun" : string.Format("Objet : {0} ({1})", id, type);
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)

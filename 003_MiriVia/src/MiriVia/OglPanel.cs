@@ -19,8 +19,8 @@ namespace MiriVia
         /// </summary>
         public delegate void PositionTileChanged(int newPos);
         /// <summary>
-        /// type is null when a single selection matched no entity, trigger, text, sound or light on
-        /// the current layer. The id is empty in that case.
+        /// type is null when an empty or single selection matched no entity, trigger, text, sound or
+        /// light on the current layer. The id is empty in that case.
         /// </summary>
         public delegate void SelectedItemChanged(string id, NativeFunc.GAME_TYPE? type);
 
@@ -611,10 +611,10 @@ namespace MiriVia
                             NativeFunc.editor_selectentity_pos(worldposX, worldposY, currentLayer.order, multiselect);
                            
                             // Selection is reported only on a click, not on a drag, and only when
-                            // exactly one object is selected. The engine id is looked up in each
-                            // collection of the current layer, and a later match overrides an
-                            // earlier one.
-                            if (!_mouseDrag && NativeFunc.editor_get_num_selection() == 1)
+                            // one object or none is selected; none reports an empty id. The engine
+                            // id is looked up in each collection of the current layer, and a later
+                            // match overrides an earlier one.
+                            if (!_mouseDrag && NativeFunc.editor_get_num_selection() <= 1)
                             {
                                 System.Text.StringBuilder entity_id_buffer = new System.Text.StringBuilder(1000);
                                 NativeFunc.editor_entity_get_selection(entity_id_buffer, 0);
