@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -28,7 +29,9 @@ namespace MiriVia.Tests
         public MainForm Form;
         public OglPanel Panel => Form.oglPanel;
         public readonly StackHistory History = new StackHistory();
-        readonly string _path = Path.GetTempFileName();
+        /// <summary>Holds the level file; the importer writes its tileset PNGs here.</summary>
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "editor_" + Guid.NewGuid().ToString("N"));
+        string LevelPath => Path.Combine(Folder, "niveau.bin");
 
         /// <summary>Tile i of "fond" is i % 4, but for a wall of 9 in column 5.</summary>
         public EditorSession()
@@ -45,10 +48,11 @@ namespace MiriVia.Tests
             Map.layer_array.Add(new Layer() { layer_id = "collisions", type = (int)LayerType.COLLISIONS, order = 2, editor_order = 0, visible = true });
             Map.collisions_array.AddRange(Enumerable.Range(0, Cols * Rows).Select(i => i == 9 ? (int)NativeFunc.Collisions_Values.COL_KILL : 0));
             Level.map_array.Add(Map);
-            using (var file = File.Create(_path))
+            Directory.CreateDirectory(Folder);
+            using (var file = File.Create(LevelPath))
                 Serializer.Serialize(file, Level);
 
-            Form = new MainForm(_path);
+            Form = new MainForm(LevelPath);
             Form.Show();
             Application.DoEvents();
             Panel.ref_history = History;
@@ -91,6 +95,50 @@ namespace MiriVia.Tests
             return value[0];
         }
 
+        /// <summary>
+        /// Opens the importer from the window's menu and fills it in as a person would: the layer
+        /// name, the .gal file, "Dupliquer tiles", then "Importer fond animé". Each MessageBox is
+        /// answered with the next answer given (OK past them); their texts are returned. The
+        /// click runs after the timer's tick, which Mono does not raise again until it returns. The
+        /// tileset goes to raw_assets_path, the current folder by default: Folder while it runs.
+        /// </summary>
+        public List<string> Import(string layer_id, string gal, bool duplicate, params DialogResult[] answers)
+        {
+            var texts = new List<string>();
+            var answered = new HashSet<Form>();
+            bool filled = false;
+            string current = Environment.CurrentDirectory;
+            var timer = new Timer() { Interval = 20 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name == "MessageBoxForm" && answered.Add(form))
+                    {
+                        texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                        form.DialogResult = texts.Count <= answers.Length ? answers[texts.Count - 1] : DialogResult.OK;
+                    }
+                    else if (form is AnimationImporter importer && !filled)
+                    {
+                        filled = true;
+                        importer.Controls["cmb_calques"].Text = layer_id;
+                        importer.txtTileset.Text = gal;
+                        ((CheckBox)importer.Controls["chkDuplicate"]).Checked = duplicate;
+                        importer.BeginInvoke((MethodInvoker)((Button)importer.Controls["btn_import"]).PerformClick);
+                    }
+                }
+            };
+            Environment.CurrentDirectory = Folder;
+            timer.Start();
+            try { Form.menuImporterFond.PerformClick(); }
+            finally
+            {
+                timer.Dispose();
+                Environment.CurrentDirectory = current;
+            }
+            return texts;
+        }
+
         [DllImport("libc")] static extern int dup(int fd);
         [DllImport("libc")] static extern int dup2(int fd, int fd2);
         [DllImport("libc")] static extern int open(string path, int flags);
@@ -118,7 +166,7 @@ namespace MiriVia.Tests
         {
             Form.Close();
             Form.Dispose();
-            File.Delete(_path);
+            Directory.Delete(Folder, true);
         }
     }
 }

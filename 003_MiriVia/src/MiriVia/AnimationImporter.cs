@@ -244,9 +244,9 @@ namespace MiriVia
                                     break;
                                 }
                             }
-                            // Only frames already pushed to the list are rewritten. Entries set
-                            // earlier in curframe are not in frames yet.
-                            foreach (int[] tmpFrame in frames)
+                            // Frames already pushed to the list are rewritten, and so is this
+                            // frame: its cells set earlier may hold 0 too.
+                            foreach (int[] tmpFrame in frames.Concat(new[] { curframe }))
                             {
                                 for (int k = 0; k < tmpFrame.Length; k++)
                                 {

@@ -29,6 +29,9 @@ namespace MiriVia
         private void InitializeComponent()
         {
             this.oglPanel = new MiriVia.OglPanel();
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.menuOutils = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuImporterFond = new System.Windows.Forms.ToolStripMenuItem();
             this.treeCalques = new System.Windows.Forms.TreeView();
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.lblOutil = new System.Windows.Forms.ToolStripLabel();
@@ -39,6 +42,7 @@ namespace MiriVia
             this.lblTile = new System.Windows.Forms.ToolStripStatusLabel();
             this.lblPosition = new System.Windows.Forms.ToolStripStatusLabel();
             this.lblObjet = new System.Windows.Forms.ToolStripStatusLabel();
+            this.menuStrip.SuspendLayout();
             this.toolStrip.SuspendLayout();
             this.statusStrip.SuspendLayout();
             this.SuspendLayout();
@@ -53,6 +57,26 @@ namespace MiriVia
             this.oglPanel.OnSelectedTileChanged += new MiriVia.OglPanel.SelectedTileChanged(this.oglPanel_OnSelectedTileChanged);
             this.oglPanel.OnPositionTileChanged += new MiriVia.OglPanel.PositionTileChanged(this.oglPanel_OnPositionTileChanged);
             this.oglPanel.OnSelectedItemChanged += new MiriVia.OglPanel.SelectedItemChanged(this.oglPanel_OnSelectedItemChanged);
+            // 
+            // menuStrip
+            // 
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuOutils});
+            this.menuStrip.Name = "menuStrip";
+            this.menuStrip.TabIndex = 4;
+            // 
+            // menuOutils
+            // 
+            this.menuOutils.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuImporterFond});
+            this.menuOutils.Name = "menuOutils";
+            this.menuOutils.Text = "Outils";
+            // 
+            // menuImporterFond
+            // 
+            this.menuImporterFond.Name = "menuImporterFond";
+            this.menuImporterFond.Text = "Importer un fond animé...";
+            this.menuImporterFond.Click += new System.EventHandler(this.menuImporterFond_Click);
             // 
             // treeCalques
             // 
@@ -136,10 +160,14 @@ namespace MiriVia
             this.Controls.Add(this.treeCalques);
             this.Controls.Add(this.toolStrip);
             this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.menuStrip);
+            this.MainMenuStrip = this.menuStrip;
             this.Name = "MainForm";
             this.Text = "MiriVia - Éditeur de carte";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.Shown += new System.EventHandler(this.MainForm_Shown);
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();
             this.statusStrip.ResumeLayout(false);
@@ -152,6 +180,9 @@ namespace MiriVia
         #endregion
 
         public MiriVia.OglPanel oglPanel;
+        private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem menuOutils;
+        public System.Windows.Forms.ToolStripMenuItem menuImporterFond;
         public System.Windows.Forms.TreeView treeCalques;
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.ToolStripLabel lblOutil;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,6 +12,8 @@ namespace MiriVia
     public partial class MainForm : Form
     {
         Level _level;
+        Dictionary<string, Bitmap> _ref_tilesets = new Dictionary<string, Bitmap>();
+        Dictionary<string, Bitmap> _view_tileset = new Dictionary<string, Bitmap>();
 
         /// <summary>
         /// level_path names a Level written by protobuf-net; null opens a new level.
@@ -87,6 +91,24 @@ namespace MiriVia
         {
             OglPanel.current_mode = cmbMode.SelectedIndex == 0 ? GlobalMode.Editor : GlobalMode.Play;
             NativeFunc.editor_change_mode(OglPanel.current_mode == GlobalMode.Play ? NativeFunc.wbool.wtrue : NativeFunc.wbool.wfalse);
+        }
+
+        /// <summary>
+        /// A new layer comes back in the dialog's Tag; null means an existing layer was updated in
+        /// place. The dialog has already handed the layer to the engine.
+        /// </summary>
+        private void menuImporterFond_Click(object sender, EventArgs e)
+        {
+            Map oMap = oglPanel.CurrentMap;
+            using (AnimationImporter importer = new AnimationImporter(oMap.layer_array, oMap, _ref_tilesets, _view_tileset))
+            {
+                if (importer.ShowDialog(this) == DialogResult.OK && importer.Tag is Layer)
+                {
+                    Layer oLayer = (Layer)importer.Tag;
+                    oMap.layer_array.Add(oLayer);
+                    treeCalques.Nodes.Add(new TreeNode(oLayer.layer_id) { Tag = oLayer, Checked = oLayer.visible });
+                }
+            }
         }
 
         private void oglPanel_OnSelectedTileChanged()
