@@ -12,6 +12,12 @@ namespace AnimationConverter.Tests
     {
         static void Config(string folder, string file, string text) => File.WriteAllText(Path.Combine(folder, file), text);
 
+        static AnimationList Awf(string path)
+        {
+            using (var awf = File.OpenRead(path))
+                return Serializer.Deserialize<AnimationList>(awf);
+        }
+
         [Fact]
         public void Arguments_are_checked_before_any_work()
         {
@@ -130,9 +136,7 @@ namespace AnimationConverter.Tests
                     Assert.Equal(ConverterWorkspace.FrameColor(1), sheet.GetPixel(8 + 4, 4));
                     Assert.Equal(ConverterWorkspace.FrameColor(12), sheet.GetPixel(32 + 8, 8 + 8));
                 }
-                AnimationList list;
-                using (var awf = File.OpenRead(Path.Combine(ws.Gfx, "walker.awf")))
-                    list = Serializer.Deserialize<AnimationList>(awf);
+                AnimationList list = Awf(Path.Combine(ws.Gfx, "walker.awf"));
 
                 Assert.Equal("walker", list.id);
                 AnimationDef walk = list.anim_array[0], run = list.anim_array[1];
@@ -158,9 +162,7 @@ namespace AnimationConverter.Tests
 
                 var run = ws.Run();
 
-                AnimationList walker;
-                using (var awf = File.OpenRead(Path.Combine(ws.Gfx, "walker.awf")))
-                    walker = Serializer.Deserialize<AnimationList>(awf);
+                AnimationList walker = Awf(Path.Combine(ws.Gfx, "walker.awf"));
                 Assert.Equal(new[] { false, true, false }, walker.anim_array[0].attachpoint_values.Select(v => v.attachpointpos[0].isnull));
                 Assert.NotEqual(0, run.ExitCode);
                 Assert.Contains("Le point de contact 'hand' n'a pas été définit sur chaque frame de l'animation 'jump'", run.Error);
