@@ -78,6 +78,40 @@ namespace AnimationConverter.Tests
         }
 
         [Fact]
+        public void The_reader_draws_a_frame_s_layers_over_each_other_in_its_cell_and_lets_go_of_a_closed_file()
+        {
+            using (var ws = new ConverterWorkspace())
+            {
+                string gal = ws.Gal(ws.Static, "layered", 2);
+                using (var top = new Bitmap(8, 8))
+                {
+                    using (var g = Graphics.FromImage(top))
+                        g.Clear(Color.Magenta);
+                    top.SetPixel(2, 2, Color.Red);
+                    top.Save(Path.Combine(ws.Static, "src", "top.png"));
+                }
+                File.WriteAllText(gal, "frame layered 50 FF00FF\nlayer fond 1 255 -1 src/layered_0.png\nlayer dessus 1 255 -1 src/top.png\n"
+                    + "frame layered 50 FF00FF\nlayer fond 1 255 -1 src/layered_1.png\nlayer dessus 1 128 -1 src/top.png\n");
+
+                ws.Run();
+
+                using (var sheet = ConverterWorkspace.Load(Path.Combine(ws.Gfx, "layered.png")))
+                {
+                    Color second = ConverterWorkspace.FrameColor(1);
+                    Assert.Equal(new Size(16, 8), sheet.Size);
+                    Assert.Equal(new[] { ConverterWorkspace.FrameColor(0), Color.Red, second }.Select(c => c.ToArgb()), new[] { sheet.GetPixel(4, 4), sheet.GetPixel(2, 2), sheet.GetPixel(12, 4) }.Select(c => c.ToArgb()));
+                    Assert.Equal(Color.FromArgb((255 * 128 + second.R * 127) / 255, second.G * 127 / 255, second.B * 127 / 255), sheet.GetPixel(10, 2));
+                }
+
+                var reader = new MiriVia.GaleReader();
+                reader.OpenFile(gal);
+                reader.CloseFile();
+                Assert.False(reader.FileOpened);
+                Assert.Throws<Exception>(() => reader.GetWidth());
+            }
+        }
+
+        [Fact]
         public void Power_of_2_rounds_the_sheet_height_up_and_keeps_the_frames()
         {
             using (var ws = new ConverterWorkspace())

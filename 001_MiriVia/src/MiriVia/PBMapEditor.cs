@@ -74,6 +74,8 @@ namespace MiriVia
 
         public void OpenFile(String galeFilePath)
         {   //On envoit le path Gal a la dll galefile.dll
+            if (FileOpened)
+                CloseFile();
             _galeHandle = ggOpen(galeFilePath);
 
             if (_galeHandle.ToInt32() == 0)
@@ -87,8 +89,9 @@ namespace MiriVia
             if (_galeHandle.ToInt32() == 0)
                 throw new Exception("Aucun fichier Gal ouvert !");
 
-            // The handle is not cleared after closing, so FileOpened stays true.
+            // The handle is cleared after closing, so FileOpened turns false.
             int retVal = ggClose(_galeHandle);
+            _galeHandle = IntPtr.Zero;
 
             if (retVal == 0)
                 throw new Exception("Erreur à la fermeture du fichier Gal");
@@ -239,8 +242,8 @@ namespace MiriVia
         /// <summary>
         /// Draws every visible layer of frame iFrame into its grid cell and returns the index of
         /// the visible layer named "contact", or -1 if there is none. The contact layer is not
-        /// drawn. The row comes from iGlobalFrame / tile_per_row, and tset_x advances by TILE_SIZE
-        /// for each visible layer drawn.
+        /// drawn. The layers are combined in the one cell, each over the ones before it. The row
+        /// comes from iGlobalFrame / tile_per_row, and tset_x advances by TILE_SIZE for the frame.
         /// </summary>
         private int FillBitmap(Bitmap bmpToFill, int iFrame, int iGlobalFrame, int TILE_SIZE, int tile_height, int tile_per_row, ref int tset_y, ref int tset_x, Color FullTransparent, int y_offset = 0)
         {
@@ -248,7 +251,7 @@ namespace MiriVia
             bool fullTransparentFound = true;
 
             //Full transparent chez galext
-            int uniqueColor = ggGetFrameInfo(_galeHandle, 0, GGFRM_UNIQUE_COLOR);
+            int uniqueColor = ggGetFrameInfo(_galeHandle, iFrame, GGFRM_UNIQUE_COLOR);
             Color color = new Color();
 
             //Si c'est pas transparent on recupère la couleur galext
@@ -265,6 +268,7 @@ namespace MiriVia
                 fullTransparentFound = false;
             }
             int indexCalque = -1;
+            int cell_x = tset_x;
             for (int i = 0; i < ggGetLayerCount(_galeHandle, iFrame); i++)
             {
                 const int GGLAYER_VISIBLE = 1;
@@ -300,6 +304,8 @@ namespace MiriVia
                         alphaBmp = Image.FromHbitmap(alphaPtr);
                     }
 
+                    // Every layer starts again at the frame's cell.
+                    tset_x = cell_x;
                     //Si l'image depasse, on remonte en x de 1 tile
                     if (tset_x + TILE_SIZE > bmpToFill.Width)
                         tset_x = tset_x - TILE_SIZE;
@@ -339,11 +345,23 @@ namespace MiriVia
                                 if (opacity != 255)
                                 colorPixel = Color.FromArgb(opacity, colorPixel);
 
+                            // A pixel that is not opaque is blended over the layers drawn before.
+                            Color below = bmpToFill.GetPixel(tset_x, tset_y);
+                            if (colorPixel.A != 255 && below.A != 0)
+                            {
+                                int belowWeight = below.A * (255 - colorPixel.A) / 255;
+                                int alpha = colorPixel.A + belowWeight;
+                                colorPixel = Color.FromArgb(alpha, (colorPixel.R * colorPixel.A + below.R * belowWeight) / alpha, (colorPixel.G * colorPixel.A + below.G * belowWeight) / alpha, (colorPixel.B * colorPixel.A + below.B * belowWeight) / alpha);
+                            }
+
                             bmpToFill.SetPixel(tset_x, tset_y, colorPixel);
                             tset_y += 1;
                         }
                         tset_x += 1;
                     }
+                    currentLayerBmp.Dispose();
+                    if (alphaBmp != null)
+                        alphaBmp.Dispose();
 
                     //Si on atteind la tile_row max, on passe a la row suivant
                     if ((iFrame + 1) % tile_per_row == 0)
@@ -462,6 +480,7 @@ namespace MiriVia
                             }
                         }
                     }
+                    contact_layer_bmp.Dispose();
                 }
 
                 //Ensuite on complète les points de contact qui ont rien pour cette frame...
