@@ -45,12 +45,14 @@ namespace AnimationConverter.Tests
                 ws.Gal(ws.Static, "many", 20);
                 ws.Gal(ws.Static, "strip", 20);
                 ws.Gal(ws.Static, "skipped", 2);
-                Config(ws.Static, "export_config.txt", "-- sheets\nhero=duplicate_vertical\nstrip=one_line\n");
+                File.WriteAllText(Path.Combine(ws.Static, "broken.gal"), "not a gal\n");
+                Config(ws.Static, "export_config.txt", "-- sheets\nhero=duplicate_vertical\nmany=duplicate_vertical\nstrip=one_line\n");
                 Config(ws.Root, "exclude.txt", "-- not converted\nskipped.gal\n");
 
                 var run = ws.Run(Path.Combine(ws.Root, "exclude.txt"));
 
-                Assert.Contains("Wrote 4 png tileset", run.Output);
+                Assert.Contains("Erreur à l'ouverture du fichier", run.Output);
+                Assert.Contains("Wrote 5 png tileset", run.Output);
                 Assert.False(File.Exists(Path.Combine(ws.Gfx, "skipped.png")));
                 using (var hero = ConverterWorkspace.Load(Path.Combine(ws.Gfx, "hero.png")))
                 using (var duplicate = ConverterWorkspace.Load(Path.Combine(ws.Gfx, "hero_duplicate.png")))
@@ -68,6 +70,11 @@ namespace AnimationConverter.Tests
                 {
                     Assert.Equal(new Size(128, 16), many.Size);
                     Assert.Equal(ConverterWorkspace.FrameColor(17), many.GetPixel(8 + 4, 8 + 4));
+                }
+                using (var duplicate = ConverterWorkspace.Load(Path.Combine(ws.Gfx, "many_duplicate.png")))
+                {
+                    Assert.Equal(new Size(8, 160), duplicate.Size);
+                    Assert.Equal(ConverterWorkspace.FrameColor(17), duplicate.GetPixel(4, 17 * 8 + 4));
                 }
                 using (var strip = ConverterWorkspace.Load(Path.Combine(ws.Gfx, "strip.png")))
                 {

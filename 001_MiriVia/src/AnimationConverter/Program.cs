@@ -81,6 +81,7 @@ namespace AnimationConverter
                             excluded_files_from_convert.Add(excluded_file);
                         }
                     }
+                    tr_exclude.Close();
                 }
                 else
                 {
@@ -128,6 +129,7 @@ namespace AnimationConverter
                     }
                 }
             }
+            tr_config.Close();
 
             foreach (string file in Directory.GetFiles(input_static_folder, "*.gal"))
             {
@@ -211,24 +213,9 @@ namespace AnimationConverter
                         Bitmap res = gr.GetPackedContent(maxFramePerLine, origWidth, origHeight, TILE_SPACE);
                         img_list.Add(res);
                   
-                        int res_transformed_width = 0;
-                        if (maxFramePerLine == -1)
-                        {
-                            res_transformed_width = res.Width / origHeight;// width / height
-                        }
-
-                        int res_transformed_height = res.Height/origHeight;
-                        if(res.Height == origHeight)
-                        {
-                            res_transformed_height = 0;
-                        }
-               
-                        // Counts frames as packed area divided by one frame's area. For a single
-                        // row of 32x32 frames packed into 256x32, the height term is 0, so
-                        // 256*32/(32*32) = 8. For one_line output, a width of res.Width/origHeight
-                        // is subtracted first, and for multi-row output res.Height/origHeight is
-                        // subtracted from the height.
-                        total_img_used += ((res.Width - res_transformed_width) * (res.Height - res_transformed_height) / (origWidth * origHeight));
+                        // Counts the frames packed into the sheet, whatever its layout: a single
+                        // row, one_line, or several rows of MAX_FRAME_PER_LINE.
+                        total_img_used += (int)gr.GetFrameCount();
                      
                     }
                     catch (System.Exception e)
@@ -244,6 +231,10 @@ namespace AnimationConverter
 
                     }
                 }
+
+                // A group whose files all failed has nothing to write.
+                if (img_list.Count == 0)
+                    continue;
 
                 int width = 0;
                 int height = 0;
@@ -336,10 +327,10 @@ namespace AnimationConverter
                 // duplicate vertically spritesheet in case animation need it to contain collision info (pac)
                 if (export_settings_list.ContainsKey(local_name) && export_settings_list[local_name].Contains("duplicate_vertical"))
                 {
-                    // Width and height are swapped from the sheet. The loops below copy each frame
-                    // unrotated into a single column starting at the top-left, taking frames from
-                    // the sheet left to right and then row by row.
-                    Bitmap final_image_duplicate = new Bitmap(final_image.Height, final_image.Width);
+                    // One frame wide and one frame high per frame used. The loops below copy each
+                    // frame unrotated into a single column starting at the top-left, taking frames
+                    // from the sheet left to right and then row by row.
+                    Bitmap final_image_duplicate = new Bitmap(origWidth, origHeight * total_img_used);
 
                     int final_image_duplicate_x = 0;
                     int final_image_duplicate_y = 0;
@@ -389,7 +380,12 @@ namespace AnimationConverter
                         final_image_duplicate.Save(outstream, System.Drawing.Imaging.ImageFormat.Png);
                         total_png++;
                     }
+                    final_image_duplicate.Dispose();
                 }
+
+                final_image.Dispose();
+                foreach (Bitmap img in img_list)
+                    img.Dispose();
            
             }
            
@@ -452,6 +448,7 @@ namespace AnimationConverter
                     }
                 }
             }
+            tr.Close();
 
             tr = new StreamReader(Path.Combine(input_animated_folder, "anim_config.txt"));
             while (tr.Peek() != -1)
@@ -484,6 +481,7 @@ namespace AnimationConverter
                     }
                 }
             }
+            tr.Close();
 
             // skip_png also stops animation output, and the copy step below skips png files.
             foreach(KeyValuePair<string,AnimationDataHolder> kvp in animation_png_list)
@@ -604,6 +602,10 @@ namespace AnimationConverter
                     Serializer.Serialize<AnimationList>(outstreamAWF, alist);
                     total_awf++;
                 }
+
+                final_image.Dispose();
+                foreach (Bitmap img in img_list)
+                    img.Dispose();
 
             }
 
