@@ -86,7 +86,12 @@ namespace MiriVia.Tests
         {
             using (var s = new EditorSession())
             {
-                string gal = Gal(s.Folder, "fixe", new[,] { { Red, Bg }, { Green, Bg } });
+                string gal = Gal(s.Folder, "fixe", new[,] { { Blue, Blue, Blue }, { Red, Bg, Blue }, { Green, Bg, Blue } });
+                // 16 pixels off the top and the right: the partial tiles left are not imported
+                string png = Path.Combine(s.Folder, "fixe_0.png");
+                using (var whole = new Bitmap(new MemoryStream(File.ReadAllBytes(png))))
+                using (var cut = whole.Clone(new Rectangle(0, 16, 80, 80), whole.PixelFormat))
+                    cut.Save(png);
 
                 List<string> texts = null;
                 string[] lines = EditorSession.EngineLines(() => texts = s.Import("fond", gal, false, DialogResult.Yes));

@@ -127,16 +127,16 @@ namespace MiriVia
                 for (int tempCol = 0; tempCol < totalCol; tempCol++)
                 {
 
-                    // Map cells beyond the picture are filled without reading pixels. With
-                    // duplication on, a cell repeats the tile colCount cells to its left while
-                    // still inside the image height, otherwise the cell rowCount map rows below.
-                    // With duplication off, it gets the background tile, or 0 if no background
-                    // tile has been seen yet.
-                    if (XCursor >= galeReader.GetWidth() || YCursor >= galeReader.GetHeight())
+                    // Map cells beyond the picture's whole tiles are filled without reading
+                    // pixels. With duplication on, a cell repeats the tile colCount cells to its
+                    // left while still inside the rowCount whole rows, otherwise the cell rowCount
+                    // map rows below. With duplication off, it gets the background tile, or 0 if
+                    // no background tile has been seen yet.
+                    if (XCursor + Settings.Default.TILE_SIZE > galeReader.GetWidth() || YCursor + Settings.Default.TILE_SIZE > galeReader.GetHeight())
                     {
                         if (this.chkDuplicate.Checked)
                         {
-                            if (YCursor < galeReader.GetHeight())
+                            if (YCursor + Settings.Default.TILE_SIZE <= galeReader.GetHeight())
                                 curframe[tempCol] = curframe[tempCol - colCount];
                             else
                                 curframe[tempCol] = curframe[tempCol - ref_map.col_count * rowCount];
