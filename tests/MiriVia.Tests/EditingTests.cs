@@ -22,7 +22,7 @@ namespace MiriVia.Tests
                 Assert.Equal(HistoryAction.SetTile, s.History.Single().action);
 
                 s.Drag(1, 2, 2, 3, MouseButtons.Right);
-                s.Click(6, 4);
+                s.Drag(6, 4, 6, 4, MouseButtons.Left);
                 Assert.Equal(new[] { 1, 2, 1, 2 }, new[] { s.Tile(6, 4), s.Tile(7, 4), s.Tile(6, 5), s.Tile(7, 5) });
                 Assert.Equal(HistoryAction.SetMultiTile, s.History.Peek().action);
 

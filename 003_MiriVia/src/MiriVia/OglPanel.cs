@@ -575,9 +575,9 @@ namespace MiriVia
                                     HistoryEntry h = new HistoryEntry(arguments, current_tiles, HistoryAction.SetMultiTile, invokeCall_param);
                                     _ref_history.Push(h);
                                     NativeFunc.editor_change_multi_tile(_tileSelected, tileDataArrayPos, currentLayer.layer_id);
-                                    // After one stamp the brush goes back to a single tile, and
-                                    // the cursor drops its multi-tile preview.
-                                    _tileSelected = new int[1];
+                                    // After one stamp the brush goes back to a single tile, the
+                                    // block's first one, and the cursor drops its multi-tile preview.
+                                    _tileSelected = new int[1] { _tileSelected[0] };
                                     NativeFunc.editor_setcursor_pos(tilePosX * Properties.Settings.Default.TILE_SIZE, tilePosY * Properties.Settings.Default.TILE_SIZE, NativeFunc.wbool.wfalse, NativeFunc.wbool.wfalse);
                                 }
                             }
