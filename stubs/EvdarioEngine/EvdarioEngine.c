@@ -87,6 +87,12 @@ void editor_addtextureresx(const char *name, int32_t width, int32_t height, cons
     say("editor_addtextureresx \"%s\" %d %d %u", name, width, height, size);
 }
 
+void editor_updatetextureresx(const char *name, int32_t width, int32_t height, const uint8_t *data, uint32_t size)
+{
+    (void)data;
+    say("editor_updatetextureresx \"%s\" %d %d %u", name, width, height, size);
+}
+
 /*
  * The map: its size, collision values, tile layers and objects, read from the protobuf bytes of
  * PBInterface.Map and PBInterface.Layer with a few lines of decoding (varints and

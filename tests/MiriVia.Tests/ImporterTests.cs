@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MiriVia;
 using PBInterface;
@@ -78,6 +79,13 @@ namespace MiriVia.Tests
                 s.Click(0, 1, MouseButtons.Right);
                 s.Click(1, 0);
                 Assert.Equal(2, s.Tile(1, 0, "eau"));
+
+                // the same file imported again, changed: its texture and cached tileset are replaced
+                Gal(s.Folder, "anim", new[,] { { Blue, Bg }, { Green, Bg } });
+                lines = EditorSession.EngineLines(() => s.Import("eau", gal, true, DialogResult.Yes));
+                Assert.Single(lines, l => l.StartsWith("editor_updatetextureresx \"./anim.png\" 96 32"));
+                var cached = (Dictionary<string, Bitmap>)typeof(MainForm).GetField("_ref_tilesets", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(s.Form);
+                Assert.Equal(96, cached["./anim.png"].Width);
             }
         }
 

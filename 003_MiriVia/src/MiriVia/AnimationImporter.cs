@@ -403,20 +403,20 @@ namespace MiriVia
                 }
             }
 
-            // The texture is registered natively only once per file path. The byte count is width
-            // * height * 4, one byte per RGBA channel.
+            // The texture is registered natively once per file path, and updated when the path is
+            // imported again. The byte count is width * height * 4, one byte per RGBA channel.
             if (NativeFunc.editor_resx_exist(tilesetFile) == 0)
                 NativeFunc.editor_addtextureresx(tilesetFile, finalTilemapImage.Width, finalTilemapImage.Height, BitmapUtilities.GetBitmapContent(finalTilemapImage), (uint)(finalTilemapImage.Width * finalTilemapImage.Height * 4));
+            else
+                NativeFunc.editor_updatetextureresx(tilesetFile, finalTilemapImage.Width, finalTilemapImage.Height, BitmapUtilities.GetBitmapContent(finalTilemapImage), (uint)(finalTilemapImage.Width * finalTilemapImage.Height * 4));
             finalTilemapImage.Save(tilesetFile);
 
             // A copy is kept because finalTilemapImage is disposed below. Both dictionaries share
-            // this same copy.
+            // this same copy, which replaces the one of an earlier import of the same file.
             Bitmap tmpTile = new Bitmap(finalTilemapImage);
             //Add tilemap to _ref_tilesets
-            if (!_ref_tilesets.ContainsKey(oLayer.tileset_id))
-                _ref_tilesets.Add(oLayer.tileset_id, tmpTile);
-            if (!_view_tileset.ContainsKey(oLayer.tileset_id))
-                _view_tileset.Add(oLayer.tileset_id, tmpTile);
+            _ref_tilesets[oLayer.tileset_id] = tmpTile;
+            _view_tileset[oLayer.tileset_id] = tmpTile;
             finalTilemapImage.Dispose();
             #region Creation Bridge Calque
 
