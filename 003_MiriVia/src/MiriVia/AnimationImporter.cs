@@ -71,6 +71,7 @@ namespace MiriVia
             {
                 if (MessageBox.Show(string.Format("L'image sélectionnée est trop grande pour être importée augmenter la taille de la tilemap !", Settings.Default.TILE_SIZE), "Taille incorrecte", MessageBoxButtons.OK, MessageBoxIcon.Error) == DialogResult.OK)
                 {
+                    galeReader.CloseFile();
                     return;
                 }
             }

@@ -33,18 +33,23 @@ namespace MiriVia
             // Closing the zip stream also closes the underlying file stream.
             zipStream.IsStreamOwner = true;
 
-            for (int i = 0; i < folderNames.Count; ++i)
+            // The archive is closed even when a folder fails partway, so the file is not left locked.
+            try
             {
-                string folderpath = folderNames[i];
-                string replacefoldername_ = "";
-                  // A folder with no matching replacement name keeps its own name in the archive.
-                  if (i < replacefoldername.Count)
-                      replacefoldername_ = replacefoldername[i];
-                CompressFolder(folderpath, zipStream, nameFactory,"", replacefoldername_);
+                for (int i = 0; i < folderNames.Count; ++i)
+                {
+                    string folderpath = folderNames[i];
+                    string replacefoldername_ = "";
+                      // A folder with no matching replacement name keeps its own name in the archive.
+                      if (i < replacefoldername.Count)
+                          replacefoldername_ = replacefoldername[i];
+                    CompressFolder(folderpath, zipStream, nameFactory,"", replacefoldername_);
+                }
             }
-
-
-            zipStream.Close();
+            finally
+            {
+                zipStream.Close();
+            }
         }
 
         /// <summary>
