@@ -10,8 +10,6 @@ using MiriVia;
 
 namespace AnimationConverter
 {
-    using System.Drawing;
-
     /// <summary>
     /// Builds sprite sheets from .gal files, builds animation sheets plus .awf data from
     /// pack_config.txt and anim_config.txt, and then copies the remaining assets.
@@ -189,9 +187,6 @@ namespace AnimationConverter
 
                 foreach (string imgfile in kvp.Value)
                 {
-               
-                    FileInfo temp = new FileInfo(imgfile);
-
                     // A file that fails to read is logged and skipped, and the rest of the group
                     // is still processed.
                     try
@@ -534,7 +529,6 @@ namespace AnimationConverter
 
                 for (int i = 0; i < kvp.Value.file_list.Count; i++ )
                 {
-                    FileInfo temp = new FileInfo(kvp.Value.file_list[i]);
                     AnimationDef act;
 
                     gr.OpenFile(kvp.Value.file_list[i]);
@@ -580,7 +574,7 @@ namespace AnimationConverter
                 if (img_list.Count > 1)
                 {
                     // !! width_max_animated, height_max_animated for image vertical stack
-                    final_image = final_image = BitmapUtilities.MergeBitmaps(img_list.ToArray(), width_max_animated, height_max_animated, alist.anim_array);
+                    final_image = BitmapUtilities.MergeBitmaps(img_list.ToArray(), width_max_animated, height_max_animated, alist.anim_array);
                 }
                 else
                 {
