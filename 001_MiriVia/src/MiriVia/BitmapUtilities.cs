@@ -12,7 +12,7 @@ namespace MiriVia
         public static byte[] GetBitmapContent(Bitmap tilesetBitmap)
         {
             // Four bytes per pixel, row by row, in R, G, B, A order.
-            int totalLength = tilesetBitmap.Width * tilesetBitmap.Height * 4;
+            int totalLength = tilesetBitmap.Width * tilesetBitmap.Height * pixelSize;
             byte[] tilesetContent = new byte[totalLength];
 
             int iContent = 0;
@@ -26,7 +26,7 @@ namespace MiriVia
                     tilesetContent[iContent + 2] = tilesetBitmap.GetPixel(x, y).B;
                     tilesetContent[iContent + 3] = tilesetBitmap.GetPixel(x, y).A;
 
-                    iContent += 4;
+                    iContent += pixelSize;
                 }
             }
             return tilesetContent;
@@ -72,7 +72,7 @@ namespace MiriVia
                 {
                     Color[] colors = GetTilePixels(bmp, startX, startY, TILE_SIZE, tile_height);
 
-                    startX += (int)TILE_SIZE;
+                    startX += TILE_SIZE;
                     if (startX >= bmp.Width)
                     {
                         startY += tile_height;
@@ -94,7 +94,7 @@ namespace MiriVia
                     // The pixel loop left tsetY one tile lower, so it is moved back up before
                     // stepping right.
                     tsetY -= tile_height;
-                    tsetX += (int)TILE_SIZE;
+                    tsetX += TILE_SIZE;
                     if(tsetX >= outBmp.Width)
                     {
                         tsetX = 0;

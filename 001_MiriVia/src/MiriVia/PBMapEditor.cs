@@ -259,9 +259,9 @@ namespace MiriVia
             {
                 // The int is formatted as six hex digits and split into pairs, so its high byte
                 // becomes R. Example: 0xFF8000 gives R=255, G=128, B=0.
-                String colorHSex = uniqueColor.ToString("X6");
+                String colorHex = uniqueColor.ToString("X6");
 
-                color = Color.FromArgb(Int32.Parse(colorHSex.Substring(0, 2), System.Globalization.NumberStyles.HexNumber), Int32.Parse(colorHSex.Substring(2, 2), System.Globalization.NumberStyles.HexNumber), Int32.Parse(colorHSex.Substring(4, 2), System.Globalization.NumberStyles.HexNumber));
+                color = Color.FromArgb(Int32.Parse(colorHex.Substring(0, 2), System.Globalization.NumberStyles.HexNumber), Int32.Parse(colorHex.Substring(2, 2), System.Globalization.NumberStyles.HexNumber), Int32.Parse(colorHex.Substring(4, 2), System.Globalization.NumberStyles.HexNumber));
             }
             else
             {
@@ -314,7 +314,7 @@ namespace MiriVia
                     {
                         // Integer division picks the row. y_offset adds one spacing above each
                         // row, including the first.
-                        int row = (int)(Math.Floor((double)(iGlobalFrame / tile_per_row)));
+                        int row = iGlobalFrame / tile_per_row;
                         tset_y = (row) * (tile_height);
                         if (y_offset != 0)
                         {
@@ -429,10 +429,8 @@ namespace MiriVia
 
             for (int i = 0; i < frame_count; i++)
             {
-                var g_frame = i;
-
-                sAnimDef.frames.Add(g_frame + frameOffset);
-                int indexCalqueContact = FillBitmap(outputBmp, i, g_frame, TILE_SIZE, tile_height, (int)frame_count, ref tset_y, ref tset_x, FullTransparent); //On rempli la bitmap
+                sAnimDef.frames.Add(i + frameOffset);
+                int indexCalqueContact = FillBitmap(outputBmp, i, i, TILE_SIZE, tile_height, (int)frame_count, ref tset_y, ref tset_x, FullTransparent); //On rempli la bitmap
 
                 int delay = ggGetFrameInfo(_galeHandle, i, 2); //On recupère le delay...
                 sAnimDef.timesteps.Add(delay);
@@ -490,7 +488,7 @@ namespace MiriVia
                     if (contact_points_list.ContainsKey(cpd_color.Value))
                     {
                         //et que le count ne correspond pas aux frames
-                        if (contact_points_list[cpd_color.Value].Count == g_frame)
+                        if (contact_points_list[cpd_color.Value].Count == i)
                         {
                             var v_point = new Avector() { isnull = true };
                             contact_points_list[cpd_color.Value].Add(v_point);
