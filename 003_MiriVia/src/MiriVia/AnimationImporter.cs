@@ -20,7 +20,7 @@ namespace MiriVia
         Dictionary<string, Bitmap> _view_tileset;
 
         /// <summary>
-        /// The combo box lists only type 1 layers, but any typed name is accepted, and an unknown
+        /// The combo box lists only tile layers, but any typed name is accepted, and an unknown
         /// name creates a new layer.
         /// </summary>
         public AnimationImporter(List<Layer> layer_list, Map oMap, Dictionary<string, Bitmap> ref_tilesets, Dictionary<string, Bitmap> view_tilesets)
@@ -28,7 +28,7 @@ namespace MiriVia
             InitializeComponent();
 
             //intialiser la combobox calques
-            this.cmb_calques.Items.AddRange(layer_list.FindAll(p => p.type == 1).ToArray());
+            this.cmb_calques.Items.AddRange(layer_list.FindAll(p => p.type == (int)LayerType.TILE).ToArray());
             this.cmb_calques.DisplayMember = "layer_id";
             this.cmbAnchor.SelectedIndex = 0;
             _layer_list_ref = layer_list;
@@ -76,12 +76,10 @@ namespace MiriVia
                 }
             }
 
-            int map_pos_style = cmbAnchor.SelectedIndex;
-
             // Get total Frames count
             var FC = galeReader.GetFrameCount();
 
-            bool is_single_img = (FC == 1) ? true : false;
+            bool is_single_img = FC == 1;
 
 
             if (FC == 1)
@@ -116,11 +114,10 @@ namespace MiriVia
             int rowCount = (int)Math.Floor((double)galeReader.GetHeight() / Settings.Default.TILE_SIZE);
             // Every frame covers the whole map: row_count * col_count cells, filled left to right
             // from the bottom row up.
-            int dupeCount = ref_map.col_count;
             //  Frame Loop
             for (int frameCursor = 0; frameCursor < FC; frameCursor++)
             {
-                Bitmap fram_bmp = galeReader.GetFrame(frameCursor);
+                Bitmap frame_bmp = galeReader.GetFrame(frameCursor);
                 var curframe = new int[totalCol];
 
                 int XCursor = 0;
@@ -173,16 +170,16 @@ namespace MiriVia
                     // Tile loop
                     byte[] newTile = new byte[Settings.Default.TILE_SIZE * Settings.Default.TILE_SIZE * nb_channel_by_pixel];
                     bool isBackground = true;
-                    for (int width = XCursor; width < (XCursor + Settings.Default.TILE_SIZE); width++)
+                    for (int x = XCursor; x < (XCursor + Settings.Default.TILE_SIZE); x++)
                     {
-                        for (int height = YCursor + Settings.Default.TILE_SIZE - 1; height >= YCursor; height--)
+                        for (int y = YCursor + Settings.Default.TILE_SIZE - 1; y >= YCursor; y--)
                         {
                             // Rows are read bottom-up: YCursor counts from the bottom edge of the
                             // picture, so tile row 0 is the bottom strip of the image. Within a
                             // tile, the outer loop walks x and the inner loop walks y. Bytes are
                             // therefore stored column by column, top to bottom, and the rebuild
                             // loop below must read them in that same order.
-                            Color pixel_c = fram_bmp.GetPixel(width, galeReader.GetHeight() - 1 - height);
+                            Color pixel_c = frame_bmp.GetPixel(x, galeReader.GetHeight() - 1 - y);
                             if (hasBackground)
                             {
                                 if (pixel_c.ToArgb() == colorToBackground.ToArgb())
@@ -347,10 +344,10 @@ namespace MiriVia
                 oLayer.destructible = false;
                 // Computed before the layer is added: order counts the existing tile layers, and
                 // editor_order counts all layers.
-                oLayer.order = _layer_list_ref.Count(p => p.type == 1);
+                oLayer.order = _layer_list_ref.Count(p => p.type == (int)LayerType.TILE);
                 oLayer.editor_order = _layer_list_ref.Count;
 
-                oLayer.type = 1;
+                oLayer.type = (int)LayerType.TILE;
                 oLayer.parallax_x = 1.0f;
                 oLayer.parallax_y = 1.0f;
                 oLayer.opacity = 1.0f;
@@ -406,10 +403,10 @@ namespace MiriVia
 
             // The texture is registered natively once per file path, and updated when the path is
             // imported again. The byte count is width * height * 4, one byte per RGBA channel.
-            if (NativeFunc.editor_resx_exist(tilesetFile) == 0)
-                NativeFunc.editor_addtextureresx(tilesetFile, finalTilemapImage.Width, finalTilemapImage.Height, BitmapUtilities.GetBitmapContent(finalTilemapImage), (uint)(finalTilemapImage.Width * finalTilemapImage.Height * 4));
+            if (NativeFunc.editor_resx_exist(tilesetFile) == NativeFunc.wbool.wfalse)
+                NativeFunc.editor_addtextureresx(tilesetFile, finalTilemapImage.Width, finalTilemapImage.Height, BitmapUtilities.GetBitmapContent(finalTilemapImage), (uint)(finalTilemapImage.Width * finalTilemapImage.Height * nb_channel_by_pixel));
             else
-                NativeFunc.editor_updatetextureresx(tilesetFile, finalTilemapImage.Width, finalTilemapImage.Height, BitmapUtilities.GetBitmapContent(finalTilemapImage), (uint)(finalTilemapImage.Width * finalTilemapImage.Height * 4));
+                NativeFunc.editor_updatetextureresx(tilesetFile, finalTilemapImage.Width, finalTilemapImage.Height, BitmapUtilities.GetBitmapContent(finalTilemapImage), (uint)(finalTilemapImage.Width * finalTilemapImage.Height * nb_channel_by_pixel));
             finalTilemapImage.Save(tilesetFile);
 
             // A copy is kept because finalTilemapImage is disposed below. Both dictionaries share
