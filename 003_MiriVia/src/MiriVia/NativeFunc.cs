@@ -24,7 +24,7 @@ namespace MiriVia
 		public enum WED_MouseButton
 		{
 			WB_LEFT,
-			WB_RGIHT
+			WB_RIGHT
 		};
 		/// <summary>
 		/// Collision codes stored per tile in the collision array; the numbers are shared with the

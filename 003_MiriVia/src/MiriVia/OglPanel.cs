@@ -165,7 +165,7 @@ namespace MiriVia
                 // stored colours contain.
                 NativeFunc.editor_setcursor_color(((float)color_curor.R / 255), ((float)Properties.Settings.Default.cursor_color.G / 255), ((float)Properties.Settings.Default.cursor_color.B / 255), 0.5f);
                 Color color_FPS = Properties.Settings.Default.colorFPS;
-                NativeFunc.editor_setfps_color(((float)color_FPS.R / 255), ((float)Properties.Settings.Default.colorFPS.G / 255), ((float)Properties.Settings.Default.colorFPS.B / 255), (float)1.0);
+                NativeFunc.editor_setfps_color(((float)color_FPS.R / 255), ((float)Properties.Settings.Default.colorFPS.G / 255), ((float)Properties.Settings.Default.colorFPS.B / 255), 1.0f);
                 NativeFunc.editor_draw_debug_collisions(Properties.Settings.Default.draw_debug_collisions ? NativeFunc.wbool.wtrue : NativeFunc.wbool.wfalse);
                 NativeFunc.editor_setsoundvolume(Properties.Settings.Default.music_volume, Properties.Settings.Default.sfx_volume);
                 Color color_ambient = Properties.Settings.Default.ambient_color;
@@ -228,7 +228,7 @@ namespace MiriVia
             {
                 NativeFunc.editor_get_tilearray(tilemap_array, oLayer.layer_id, oMap.map_id);
             }
-            return Array.ConvertAll(tilemap_array, p => (int)p);
+            return tilemap_array;
         }
 
         /// <summary>
@@ -237,28 +237,26 @@ namespace MiriVia
         /// </summary>
         public void UpdateTilemap(int[] tilemapArray)
         {
-            int[] args = Array.ConvertAll(tilemapArray, p => (int)p);
             if (currentLayer.type == (int)PBInterface.LayerType.COLLISIONS)
             {
-                NativeFunc.editor_update_collisions_data(args);
+                NativeFunc.editor_update_collisions_data(tilemapArray);
             }
             else
             {
-                NativeFunc.editor_update_tilemap(args, currentLayer.layer_id);
+                NativeFunc.editor_update_tilemap(tilemapArray, currentLayer.layer_id);
             }
 
         }
 
         public void UpdateTilemap(int[] tilemapArray, PBInterface.Layer oLayer)
         {
-            int[] args = Array.ConvertAll(tilemapArray, p => (int)p);
             if (oLayer.type == (int)PBInterface.LayerType.COLLISIONS)
             {
-                NativeFunc.editor_update_collisions_data(args);
+                NativeFunc.editor_update_collisions_data(tilemapArray);
             }
             else
             {
-                NativeFunc.editor_update_tilemap(args, oLayer.layer_id);
+                NativeFunc.editor_update_tilemap(tilemapArray, oLayer.layer_id);
             }
 
         }
@@ -398,7 +396,7 @@ namespace MiriVia
             int worldposY = 0;
             GetWorldPos(e.X, e.Y, out worldposX, out worldposY);
             // Any button other than left is reported to the engine as the right button.
-            NativeFunc.editor_endclick(worldposX,worldposY, e.Button == MouseButtons.Left ? (int)NativeFunc.WED_MouseButton.WB_LEFT : (int)NativeFunc.WED_MouseButton.WB_RGIHT);
+            NativeFunc.editor_endclick(worldposX,worldposY, e.Button == MouseButtons.Left ? (int)NativeFunc.WED_MouseButton.WB_LEFT : (int)NativeFunc.WED_MouseButton.WB_RIGHT);
             if (_mouseDrag)
             {
                 // Ending a right-drag on a TILE layer turns the engine's rectangle selection into
@@ -700,7 +698,7 @@ namespace MiriVia
             {
                 // In Entity mode only the first press goes to the engine. Replayed presses during
                 // a drag are skipped because of _mouseDowned.
-                NativeFunc.editor_click(worldposX, worldposY, e.Button == MouseButtons.Left ? (int)NativeFunc.WED_MouseButton.WB_LEFT : (int)NativeFunc.WED_MouseButton.WB_RGIHT);
+                NativeFunc.editor_click(worldposX, worldposY, e.Button == MouseButtons.Left ? (int)NativeFunc.WED_MouseButton.WB_LEFT : (int)NativeFunc.WED_MouseButton.WB_RIGHT);
             }
             // This is set last, so the code above can tell the first press from a replay coming
             // from OnMouseMove.
@@ -728,7 +726,7 @@ namespace MiriVia
             if (target == replacement)
                 return posFilled.ToArray();
 
-            Queue<int[]> q2 = new Queue<int[]>();
+            Queue<int[]> queue = new Queue<int[]>();
 
             do
             {
@@ -795,7 +793,7 @@ namespace MiriVia
                     // column.
                     if (!spanAbove && y > 0 && n[0] == target)
                     {
-                        q2.Enqueue(new int[2] { y - 1, x });
+                        queue.Enqueue(new int[2] { y - 1, x });
                         spanAbove = true;
                     }
 
@@ -806,7 +804,7 @@ namespace MiriVia
                     // The same one-seed-per-run rule applies to the row below.
                     if (!spanBelow && y < height - 1 && c[0] == target)
                     {
-                        q2.Enqueue(new int[2] { y + 1, x });
+                        queue.Enqueue(new int[2] { y + 1, x });
                         spanBelow = true;
                     }
                     else if (spanBelow && y < height - 1 && c[0] != target)
@@ -824,10 +822,10 @@ namespace MiriVia
 
                 // The loop ends when the queue is empty. A dequeued seed may already have been
                 // filled by another span; it then no longer matches the target and adds nothing.
-                if (q2.Count <= 0)
+                if (queue.Count <= 0)
                     break;
 
-                point = q2.Dequeue();
+                point = queue.Dequeue();
 
             } while (point != null);
 
